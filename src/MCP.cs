@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class MCP : MonoBehaviour {
+
+	public GameObject heart;
+	public Material mcp;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		MCPHeart shine = heart.GetComponent<MCPHeart>();
+
+		// Blue once health is below 1, red while it is positive; never both in one frame.
+		if (shine.health < 1) 
+		{
+			mcp.SetColor("_Color", Color.blue);
+		}
+		if (shine.health > 0)
+		{
+			mcp.SetColor("_Color", Color.red);
+		}
+
+	}
+}
