@@ -23,7 +23,8 @@ public static class Program {
 		string[] words = line.Split(' ');
 		Input.mousePosition = new Vector3(float.Parse(words[0]), float.Parse(words[1]), 0);
 		Input.held = words[2] == "1";
-		for (float t = 0; t < float.Parse(words[3]); t += step) {
+		float seconds = float.Parse(words[3]);
+		for (float t = 0; t < seconds; t += step) {
 			Application.Frame(step);
 		}
 	}
