@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: what the scripts and the start call. Sounds and GUI buttons go to the console.
+// A plain stand-in for the Unity engine: what the scripts and the start call.
 global using Vector2 = System.Numerics.Vector2;
 global using Vector3 = System.Numerics.Vector3;
 global using Rect = System.Drawing.RectangleF;
@@ -150,7 +150,6 @@ public static class Application {
 			foreach (GameObject g in scene) {
 				if (g != body.gameObject && Vector3.Distance(g.transform.position, p) <= 1) {
 					Send(g.components, "OnCollisionEnter", new Collision { gameObject = body.gameObject });
-					Send(body.gameObject.components, "OnCollisionEnter", new Collision { gameObject = g });
 				}
 			}
 		}
