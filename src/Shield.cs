@@ -46,7 +46,7 @@ public class Shield : MonoBehaviour {
 		// repeating next frame.
 		if (health == 0)
 		{
-			audio.PlayOneShot(derez);
+			AudioSource.PlayClipAtPoint(derez, transform.position);
 			Destroy(gameObject);
 			health--;
 		}

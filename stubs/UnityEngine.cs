@@ -100,6 +100,7 @@ public class AudioClip : Object { }
 
 public class AudioSource : Component {
 	public void PlayOneShot(AudioClip clip) => Console.WriteLine(gameObject.name + " plays " + clip.name);
+	public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => Console.WriteLine(clip.name + " plays at " + position);
 }
 
 public class Camera : Component {

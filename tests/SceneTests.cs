@@ -47,7 +47,7 @@ public class SceneTests {
 		for (int health = 5; health > 0; health--) {
 			Shows($"shield {health} alpha {health / 5f:F1} | heart 5");
 		}
-		Shows("Shield plays derez");
+		Shows("derez plays at <2, 0, 0>");
 		Shows("shield gone | heart 5");
 	}
 
