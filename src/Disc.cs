@@ -13,8 +13,7 @@ public class Disc : MonoBehaviour {
 		if(Input.GetMouseButton(0)){
 			Vector3 mousePos = Input.mousePosition;
 			// The z of 20 sets how far in front of the camera the disc sits.
-			Vector3 position = Camera.main.ScreenToWorldPoint(new Vector3(mousePos.x, mousePos.y, 20));
-			transform.position = position;
+			transform.position = Camera.main.ScreenToWorldPoint(new Vector3(mousePos.x, mousePos.y, 20));
 
 		}
 
