@@ -12,14 +12,14 @@ public class MCP : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		MCPHeart shine = heart.GetComponent<MCPHeart>();
+		MCPHeart mcpHeart = heart.GetComponent<MCPHeart>();
 
 		// Blue once health is below 1, red while it is positive; never both in one frame.
-		if (shine.health < 1) 
+		if (mcpHeart.health < 1) 
 		{
 			mcp.SetColor("_Color", Color.blue);
 		}
-		if (shine.health > 0)
+		if (mcpHeart.health > 0)
 		{
 			mcp.SetColor("_Color", Color.red);
 		}

@@ -12,10 +12,10 @@ public class MCPHead : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		MCPHeart shine = heart.GetComponent<MCPHeart>();
+		MCPHeart mcpHeart = heart.GetComponent<MCPHeart>();
 		
 		// Switches to blue only once health drops below 1 and never switches back.
-		if (shine.health < 1) 
+		if (mcpHeart.health < 1) 
 		{
 			mcp.SetColor("_Color", Color.blue);
 			renderer.material = mcp;
