@@ -4,7 +4,7 @@ public class SlingShot : MonoBehaviour {
 
 	public Rigidbody projectile;
 	public float multiplier = 1.0f;
-	private Rigidbody theThing;
+	private Rigidbody thrownDisc;
 
 	private Vector3 start;
 	private Vector3 end;
@@ -30,9 +30,9 @@ public class SlingShot : MonoBehaviour {
 			Vector3 force = (start - end);
 
 			// Spawns offset by (2,1,0) from this object.
-			theThing = Instantiate(projectile, transform.position + new Vector3(2,1,0), Quaternion.identity) as Rigidbody;
+			thrownDisc = Instantiate(projectile, transform.position + new Vector3(2,1,0), Quaternion.identity) as Rigidbody;
 			audio.PlayOneShot(disc);
-			theThing.AddForce(force*multiplier, ForceMode.Impulse);
+			thrownDisc.AddForce(force*multiplier, ForceMode.Impulse);
 		}
 	
 	}
